@@ -141,11 +141,11 @@ namespace UnityEngine
 	{
 		internal bool started;
 
-		internal bool Call(string methodName, object value = null)
+		internal void Call(string methodName, object value = null)
 		{
 			var method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (method == null)
-				return false;
+				return;
 			try
 			{
 				var result = method.Invoke(this, method.GetParameters().Length == 0 ? null : new[] { value });
@@ -156,7 +156,6 @@ namespace UnityEngine
 			{
 				ExceptionDispatchInfo.Capture(e.InnerException).Throw();
 			}
-			return true;
 		}
 
 		public void StartCoroutine(string methodName)
