@@ -49,8 +49,10 @@ public class Drag_Level_1 : MonoBehaviour
 
 							GameObject.Find ("L_Obj_1").GetComponent<BoxCollider> ().enabled = false;
 							// Destroying this script ends further dragging and snap checks, so
-							// each flag is set at most once per piece.
+							// each flag is set at most once per piece. The release then reaches no
+							// script, so OnMouseUp is called here to end the drag.
 							Destroy (this.gameObject.GetComponent<Drag_Level_1> ());
+							OnMouseUp ();
 							GameManager.Instance.b_isObj_1 = true;
 							GameObject.Find ("Obj_Place_Sound").GetComponent<AudioSource> ().Play ();
 
@@ -76,6 +78,7 @@ public class Drag_Level_1 : MonoBehaviour
 							iTween.MoveTo (GameObject.Find ("L_Obj_2"), iTween.Hash ("x", 2.8f, "y", -0.4f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
 							Destroy (this.gameObject.GetComponent<Drag_Level_1> ());
+							OnMouseUp ();
 							GameManager.Instance.b_isObj_2 = true;
 							GameObject.Find ("Obj_Place_Sound").GetComponent<AudioSource> ().Play ();
 
@@ -99,6 +102,7 @@ public class Drag_Level_1 : MonoBehaviour
 							iTween.MoveTo (GameObject.Find ("L_Obj_3"), iTween.Hash ("x", 0.1f, "y", 0.16f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
 							Destroy (this.gameObject.GetComponent<Drag_Level_1> ());
+							OnMouseUp ();
 							GameManager.Instance.b_isObj_3 = true;
 							GameObject.Find ("Obj_Place_Sound").GetComponent<AudioSource> ().Play ();
 
@@ -122,6 +126,7 @@ public class Drag_Level_1 : MonoBehaviour
 							iTween.MoveTo (GameObject.Find ("L_Obj_4"), iTween.Hash ("x", -1.8f, "y", 0.25f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
 							Destroy (this.gameObject.GetComponent<Drag_Level_1> ());
+							OnMouseUp ();
 							GameManager.Instance.b_isObj_4 = true;
 							GameObject.Find ("Obj_Place_Sound").GetComponent<AudioSource> ().Play ();
 
@@ -144,6 +149,7 @@ public class Drag_Level_1 : MonoBehaviour
 							iTween.MoveTo (GameObject.Find ("L_Obj_5"), iTween.Hash ("x", 3.2f, "y", 1.8f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
 							Destroy (this.gameObject.GetComponent<Drag_Level_1> ());
+							OnMouseUp ();
 							GameManager.Instance.b_isObj_5 = true;
 							GameObject.Find ("Obj_Place_Sound").GetComponent<AudioSource> ().Play ();
 

@@ -47,8 +47,10 @@ public class Drag_Level_2 : MonoBehaviour
 
 							GameObject.Find ("L_Obj_1").GetComponent<BoxCollider> ().enabled = false;
 							// Removing this component stops repeat snaps and repeat sounds while
-							// the mouse stays down.
+							// the mouse stays down; the release then reaches no script, so the drag
+							// ends here.
 							Destroy (this.gameObject.GetComponent<Drag_Level_2> ());
+							OnMouseUp ();
 							GameManager.Instance.b_isObj_1 = true;
 							Debug.Log ("L_Obj_1 Position Area Is Here");
 							GameObject.Find ("Obj_Place_Sound").GetComponent<AudioSource> ().Play ();
@@ -71,6 +73,7 @@ public class Drag_Level_2 : MonoBehaviour
 							iTween.MoveTo (GameObject.Find ("L_Obj_2"), iTween.Hash ("x", 2.8f, "y", -0.4f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
 							Destroy (this.gameObject.GetComponent<Drag_Level_2> ());
+							OnMouseUp ();
 							GameManager.Instance.b_isObj_2 = true;
 							GameObject.Find ("Obj_Place_Sound").GetComponent<AudioSource> ().Play ();
 
@@ -95,6 +98,7 @@ public class Drag_Level_2 : MonoBehaviour
 							iTween.MoveTo (GameObject.Find ("L_Obj_3"), iTween.Hash ("x", 0.36f, "y", 0.27f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
 							Destroy (this.gameObject.GetComponent<Drag_Level_2> ());
+							OnMouseUp ();
 							GameManager.Instance.b_isObj_3 = true;
 							Debug.Log ("L_Obj_3 Position Area Is Here");
 							GameObject.Find ("Obj_Place_Sound").GetComponent<AudioSource> ().Play ();
@@ -117,6 +121,7 @@ public class Drag_Level_2 : MonoBehaviour
 							iTween.MoveTo (GameObject.Find ("L_Obj_4"), iTween.Hash ("x", -1.2f, "y", 0.5f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
 							Destroy (this.gameObject.GetComponent<Drag_Level_2> ());
+							OnMouseUp ();
 							GameManager.Instance.b_isObj_4 = true;
 							GameObject.Find ("Obj_Place_Sound").GetComponent<AudioSource> ().Play ();
 
@@ -139,6 +144,7 @@ public class Drag_Level_2 : MonoBehaviour
 							iTween.MoveTo (GameObject.Find ("L_Obj_5"), iTween.Hash ("x", 3.5f, "y", 1.5f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
 							Destroy (this.gameObject.GetComponent<Drag_Level_2> ());
+							OnMouseUp ();
 							GameManager.Instance.b_isObj_5 = true;
 							GameObject.Find ("Obj_Place_Sound").GetComponent<AudioSource> ().Play ();
 
@@ -164,6 +170,7 @@ public class Drag_Level_2 : MonoBehaviour
 							iTween.MoveTo (GameObject.Find ("L_Obj_6"), iTween.Hash ("x", -0.8f, "y", -1.85f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
 							Destroy (this.gameObject.GetComponent<Drag_Level_2> ());
+							OnMouseUp ();
 							// Sets the flag for pieces 6 to 10; the scene that checks for
 							// completion must read these to finish the level.
 							GameManager.Instance.b_isObj_6 = true;
@@ -189,6 +196,7 @@ public class Drag_Level_2 : MonoBehaviour
 							iTween.MoveTo (GameObject.Find ("L_Obj_7"), iTween.Hash ("x", -0.8750574f, "y", -1.349656f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
 							Destroy (this.gameObject.GetComponent<Drag_Level_2> ());
+							OnMouseUp ();
 							GameManager.Instance.b_isObj_7 = true;
 							GameObject.Find ("Obj_Place_Sound").GetComponent<AudioSource> ().Play ();
 
@@ -211,6 +219,7 @@ public class Drag_Level_2 : MonoBehaviour
 							iTween.MoveTo (GameObject.Find ("L_Obj_8"), iTween.Hash ("x", 1.5f, "y", -1.2f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
 							Destroy (this.gameObject.GetComponent<Drag_Level_2> ());
+							OnMouseUp ();
 							GameManager.Instance.b_isObj_8 = true;
 							GameObject.Find ("Obj_Place_Sound").GetComponent<AudioSource> ().Play ();
 
@@ -234,6 +243,7 @@ public class Drag_Level_2 : MonoBehaviour
 							iTween.MoveTo (GameObject.Find ("L_Obj_9"), iTween.Hash ("x", 1.6f, "y", 1.7f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
 							Destroy (this.gameObject.GetComponent<Drag_Level_2> ());
+							OnMouseUp ();
 							GameManager.Instance.b_isObj_9 = true;
 							GameObject.Find ("Obj_Place_Sound").GetComponent<AudioSource> ().Play ();
 
@@ -258,6 +268,7 @@ public class Drag_Level_2 : MonoBehaviour
 							iTween.MoveTo (GameObject.Find ("L_Obj_10"), iTween.Hash ("x", -4.3f, "y", -0.6f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
 							Destroy (this.gameObject.GetComponent<Drag_Level_2> ());
+							OnMouseUp ();
 							GameManager.Instance.b_isObj_10 = true;
 							GameObject.Find ("Obj_Place_Sound").GetComponent<AudioSource> ().Play ();
 
@@ -271,8 +282,8 @@ public class Drag_Level_2 : MonoBehaviour
 
 	void OnMouseUp()
 	{
-		// Restores the cursor hidden while dragging; after a snap this script is gone, so nothing
-		// else here runs on release.
+		// Restores the cursor hidden while dragging; a snap calls this itself, as this script is
+		// gone by the release.
 		Cursor.visible = true;
 		if (ActionUpEvent != null)
 			ActionUpEvent();

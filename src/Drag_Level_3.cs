@@ -73,8 +73,10 @@ public class Drag_Level_3 : MonoBehaviour
 
                             // Destroy is deferred to the end of the frame, so the lines below
                             // still run this frame. From then on this script sends no more drag
-                            // events for the piece, which locks it in place.
+                            // events for the piece, which locks it in place; as the release
+                            // reaches no script, OnMouseUp ends the drag here.
                             Destroy(gameObject.GetComponent<Drag_Level_3>());
+                            OnMouseUp();
 
                             // Sets the flag GameManager reads as this piece's progress. The flag
                             // is only ever set to true here, never cleared.
@@ -107,6 +109,7 @@ public class Drag_Level_3 : MonoBehaviour
                             // From here on the order matches L_Obj_1: glide, remove dragging, mark
                             // as placed, then play the sound.
                             Destroy(gameObject.GetComponent<Drag_Level_3>());
+                            OnMouseUp();
 
                             GameManager.Instance.b_isObj_2 = true;
 
@@ -135,6 +138,7 @@ public class Drag_Level_3 : MonoBehaviour
                             iTween.MoveTo(GameObject.Find("L_Obj_3"), iTween.Hash("x", 0.3879627f, "y", 0.318033f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
                             Destroy(gameObject.GetComponent<Drag_Level_3>());
+                            OnMouseUp();
 
                             GameManager.Instance.b_isObj_3 = true;
 
@@ -164,6 +168,7 @@ public class Drag_Level_3 : MonoBehaviour
                             iTween.MoveTo(GameObject.Find("L_Obj_4"), iTween.Hash("x", 1.988442f, "y", 0.243648f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
                             Destroy(gameObject.GetComponent<Drag_Level_3>());
+                            OnMouseUp();
 
                             GameManager.Instance.b_isObj_4 = true;
 
@@ -190,6 +195,7 @@ public class Drag_Level_3 : MonoBehaviour
                         {
                             iTween.MoveTo(GameObject.Find("L_Obj_5"), iTween.Hash("x", -2.230774f, "y", 1.35026f, "time", 0.5f, "easetype", iTween.EaseType.linear));
                             Destroy(gameObject.GetComponent<Drag_Level_3>());
+                            OnMouseUp();
 
                             GameManager.Instance.b_isObj_5 = true;
 
@@ -219,6 +225,7 @@ public class Drag_Level_3 : MonoBehaviour
                             iTween.MoveTo(GameObject.Find("L_Obj_6"), iTween.Hash("x", -0.24f, "y", -1.87f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
                             Destroy(gameObject.GetComponent<Drag_Level_3>());
+                            OnMouseUp();
 
                             GameManager.Instance.b_isObj_6 = true;
 
@@ -246,6 +253,7 @@ public class Drag_Level_3 : MonoBehaviour
                             iTween.MoveTo(GameObject.Find("L_Obj_7"), iTween.Hash("x", -0.3f, "y", -1.35f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
                             Destroy(gameObject.GetComponent<Drag_Level_3>());
+                            OnMouseUp();
 
                             GameManager.Instance.b_isObj_7 = true;
 
@@ -273,6 +281,7 @@ public class Drag_Level_3 : MonoBehaviour
                             iTween.MoveTo(GameObject.Find("L_Obj_8"), iTween.Hash("x", 2.2f, "y", -1.2f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
                             Destroy(gameObject.GetComponent<Drag_Level_3>());
+                            OnMouseUp();
 
                             GameManager.Instance.b_isObj_8 = true;
 
@@ -300,6 +309,7 @@ public class Drag_Level_3 : MonoBehaviour
                             iTween.MoveTo(GameObject.Find("L_Obj_9"), iTween.Hash("x", -4f, "y", 1.5f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
                             Destroy(gameObject.GetComponent<Drag_Level_3>());
+                            OnMouseUp();
 
                             GameManager.Instance.b_isObj_9 = true;
 
@@ -328,6 +338,7 @@ public class Drag_Level_3 : MonoBehaviour
                             iTween.MoveTo(GameObject.Find("L_Obj_10"), iTween.Hash("x", -4.2f, "y", -0.5f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
                             Destroy(gameObject.GetComponent<Drag_Level_3>());
+                            OnMouseUp();
 
                             GameManager.Instance.b_isObj_10 = true;
 
@@ -358,6 +369,7 @@ public class Drag_Level_3 : MonoBehaviour
                             iTween.MoveTo(GameObject.Find("L_Obj_11"), iTween.Hash("x", -0.83f, "y", -0.58f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
                             Destroy(gameObject.GetComponent<Drag_Level_3>());
+                            OnMouseUp();
 
                             GameManager.Instance.b_isObj_11 = true;
 
@@ -385,6 +397,7 @@ public class Drag_Level_3 : MonoBehaviour
                             iTween.MoveTo(GameObject.Find("L_Obj_12"), iTween.Hash("x", -0.27f, "y", -0.28f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
                             Destroy(gameObject.GetComponent<Drag_Level_3>());
+                            OnMouseUp();
 
                             GameManager.Instance.b_isObj_12 = true;
 
@@ -413,6 +426,7 @@ public class Drag_Level_3 : MonoBehaviour
                             iTween.MoveTo(GameObject.Find("L_Obj_13"), iTween.Hash("x", 0.4f, "y", 1.3f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
                             Destroy(gameObject.GetComponent<Drag_Level_3>());
+                            OnMouseUp();
 
                             GameManager.Instance.b_isObj_13 = true;
 
@@ -440,6 +454,7 @@ public class Drag_Level_3 : MonoBehaviour
                             iTween.MoveTo(GameObject.Find("L_Obj_14"), iTween.Hash("x", 0.21f, "y", -0.54f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
                             Destroy(gameObject.GetComponent<Drag_Level_3>());
+                            OnMouseUp();
 
                             GameManager.Instance.b_isObj_14 = true;
 

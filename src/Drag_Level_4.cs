@@ -8,7 +8,7 @@ using System;
 public class Drag_Level_4 : MonoBehaviour
 {
 	/// <summary>
-	/// Listeners are notified on press, on every drag frame and on release. Each raise is
+	/// Listeners are notified on press, on every drag frame and on release or snap. Each raise is
 	/// null-checked because an event with no subscribers is null.
 	/// </summary>
 	public event Action ActionDownEvent;
@@ -70,8 +70,10 @@ public class Drag_Level_4 : MonoBehaviour
 							GameObject.Find("L_Obj_1").GetComponent<BoxCollider>().enabled = false;
 							// Destroy takes effect at the end of the frame, so the rest of this
 							// block still runs. After that, no further drag calls reach this piece
-							// and it can no longer be moved.
+							// and it can no longer be moved; nor does the release, so OnMouseUp
+							// ends the drag here.
 							Destroy(gameObject.GetComponent<Drag_Level_4>());
+							OnMouseUp();
 							// Records in the shared state that this piece is placed. Other code
 							// reads these flags from GameManager.
 							GameManager.Instance.b_isObj_1 = true;
@@ -93,6 +95,7 @@ public class Drag_Level_4 : MonoBehaviour
 						if (gameObject.transform.position.y < 0.6f) {
 							iTween.MoveTo(GameObject.Find("L_Obj_2"), iTween.Hash("x", 1.2f, "y", -0.1f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 							Destroy(gameObject.GetComponent<Drag_Level_4>());
+							OnMouseUp();
 							GameManager.Instance.b_isObj_2 = true;
 							GameObject.Find("Obj_Place_Sound").GetComponent<AudioSource>().Play();
 							Debug.Log ("L_Obj_2 Position Area Is Here");
@@ -110,6 +113,7 @@ public class Drag_Level_4 : MonoBehaviour
 						if (gameObject.transform.position.y < 0.8f) {
 							iTween.MoveTo(GameObject.Find("L_Obj_3"), iTween.Hash("x", 0f, "y", 0.1f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 							Destroy(gameObject.GetComponent<Drag_Level_4>());
+							OnMouseUp();
 							GameManager.Instance.b_isObj_3 = true;
 							GameObject.Find("Obj_Place_Sound").GetComponent<AudioSource>().Play();
 							Debug.Log ("L_Obj_3 Position Area Is Here");
@@ -127,6 +131,7 @@ public class Drag_Level_4 : MonoBehaviour
 						if (gameObject.transform.position.y < 0.5f) {
 							iTween.MoveTo(GameObject.Find("L_Obj_4"), iTween.Hash("x", -4.1f, "y", -0.3f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 							Destroy(gameObject.GetComponent<Drag_Level_4>());
+							OnMouseUp();
 							GameManager.Instance.b_isObj_4 = true;
 							GameObject.Find("Obj_Place_Sound").GetComponent<AudioSource>().Play();
 							Debug.Log ("L_Obj_4 Position Area Is Here");
@@ -144,6 +149,7 @@ public class Drag_Level_4 : MonoBehaviour
 						if (gameObject.transform.position.y < 2f) {
 							iTween.MoveTo(GameObject.Find("L_Obj_5"), iTween.Hash("x", -2.3f, "y", 1.5f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 							Destroy(gameObject.GetComponent<Drag_Level_4>());
+							OnMouseUp();
 							GameManager.Instance.b_isObj_5 = true;
 							GameObject.Find("Obj_Place_Sound").GetComponent<AudioSource>().Play();
 							Debug.Log ("L_Obj_5 Position Area Is Here");
@@ -160,6 +166,7 @@ public class Drag_Level_4 : MonoBehaviour
 						if (gameObject.transform.position.y < -1.5f) {
 							iTween.MoveTo(GameObject.Find("L_Obj_6"), iTween.Hash("x", 0f, "y", -1.9f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 							Destroy(gameObject.GetComponent<Drag_Level_4>());
+							OnMouseUp();
 							GameManager.Instance.b_isObj_6 = true;
 							GameObject.Find("Obj_Place_Sound").GetComponent<AudioSource>().Play();
 							Debug.Log ("L_Obj_6 Position Area Is Here");
@@ -176,6 +183,7 @@ public class Drag_Level_4 : MonoBehaviour
 						if (gameObject.transform.position.y < -0.93f) {
 							iTween.MoveTo(GameObject.Find("L_Obj_7"), iTween.Hash("x", -0.1f, "y", -1.4f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 							Destroy(gameObject.GetComponent<Drag_Level_4>());
+							OnMouseUp();
 							GameManager.Instance.b_isObj_7 = true;
 							GameObject.Find("Obj_Place_Sound").GetComponent<AudioSource>().Play();
 							Debug.Log ("L_Obj_7 Position Area Is Here");
@@ -192,6 +200,7 @@ public class Drag_Level_4 : MonoBehaviour
 						if (gameObject.transform.position.y < -0.5f) {
 							iTween.MoveTo(GameObject.Find("L_Obj_8"), iTween.Hash("x", 2.2f, "y", -1f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 							Destroy(gameObject.GetComponent<Drag_Level_4>());
+							OnMouseUp();
 							GameManager.Instance.b_isObj_8 = true;
 							GameObject.Find("Obj_Place_Sound").GetComponent<AudioSource>().Play();
 							Debug.Log ("L_Obj_8 Position Area Is Here");
@@ -209,6 +218,7 @@ public class Drag_Level_4 : MonoBehaviour
 						if (gameObject.transform.position.y < 1.8f) {
 							iTween.MoveTo(GameObject.Find("L_Obj_9"), iTween.Hash("x", -4f, "y", 1.5f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 							Destroy(gameObject.GetComponent<Drag_Level_4>());
+							OnMouseUp();
 							GameManager.Instance.b_isObj_9 = true;
 							GameObject.Find("Obj_Place_Sound").GetComponent<AudioSource>().Play();
 							Debug.Log ("L_Obj_9 Position Area Is Here");
@@ -225,6 +235,7 @@ public class Drag_Level_4 : MonoBehaviour
 						if (gameObject.transform.position.y < 0.7f) {
 							iTween.MoveTo(GameObject.Find("L_Obj_10"), iTween.Hash("x", -0.9f, "y", 0f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 							Destroy(gameObject.GetComponent<Drag_Level_4>());
+							OnMouseUp();
 							GameManager.Instance.b_isObj_10 = true;
 							GameObject.Find("Obj_Place_Sound").GetComponent<AudioSource>().Play();
 							Debug.Log ("L_Obj_10 Position Area Is Here");
@@ -243,6 +254,7 @@ public class Drag_Level_4 : MonoBehaviour
 						if (gameObject.transform.position.y < -0.2f) {
 							iTween.MoveTo(GameObject.Find("L_Obj_11"), iTween.Hash("x", -0.5f, "y", -0.4f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 							Destroy(gameObject.GetComponent<Drag_Level_4>());
+							OnMouseUp();
 							GameManager.Instance.b_isObj_11 = true;
 							GameObject.Find("Obj_Place_Sound").GetComponent<AudioSource>().Play();
 							Debug.Log ("L_Obj_11 Position Area Is Here");
@@ -259,6 +271,7 @@ public class Drag_Level_4 : MonoBehaviour
 						if (gameObject.transform.position.y < -0.2f) {
 							iTween.MoveTo(GameObject.Find("L_Obj_12"), iTween.Hash("x", 0f, "y", -0.05f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 							Destroy(gameObject.GetComponent<Drag_Level_4>());
+							OnMouseUp();
 							GameManager.Instance.b_isObj_12 = true;
 							GameObject.Find("Obj_Place_Sound").GetComponent<AudioSource>().Play();
 							Debug.Log ("L_Obj_12 Position Area Is Here");
@@ -278,6 +291,7 @@ public class Drag_Level_4 : MonoBehaviour
 						if (gameObject.transform.position.y < 1.6f) {
 							iTween.MoveTo(GameObject.Find("L_Obj_13"), iTween.Hash("x", 0.2f, "y", 1.25f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 							Destroy(gameObject.GetComponent<Drag_Level_4>());
+							OnMouseUp();
 							GameManager.Instance.b_isObj_13 = true;
 							GameObject.Find("Obj_Place_Sound").GetComponent<AudioSource>().Play();
 							Debug.Log ("L_Obj_13 Position Area Is Here");
@@ -294,6 +308,7 @@ public class Drag_Level_4 : MonoBehaviour
 						if (gameObject.transform.position.y < 1.6f) {
 							iTween.MoveTo(GameObject.Find("L_Obj_14"), iTween.Hash("x", -0.3f, "y", 1.3f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 							Destroy(gameObject.GetComponent<Drag_Level_4>());
+							OnMouseUp();
 							GameManager.Instance.b_isObj_14 = true;
 							GameObject.Find("Obj_Place_Sound").GetComponent<AudioSource>().Play();
 							Debug.Log ("L_Obj_14 Position Area Is Here");
@@ -304,12 +319,13 @@ public class Drag_Level_4 : MonoBehaviour
 		}
 		if (transform.name == "L_Obj_15")
 		{
-			if (gameObject.transform.position.x > -1.19f) {
-				if (gameObject.transform.position.x < 0.5f) {
-					if (gameObject.transform.position.y > -0.94f) {
-						if (gameObject.transform.position.y < 0f) {
+			if (gameObject.transform.position.x > 0.5f) {
+				if (gameObject.transform.position.x < 2.8f) {
+					if (gameObject.transform.position.y > 1.14f) {
+						if (gameObject.transform.position.y < 2.2f) {
 							iTween.MoveTo(GameObject.Find("L_Obj_15"), iTween.Hash("x", 1.8f, "y", 1.6f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 							Destroy(gameObject.GetComponent<Drag_Level_4>());
+							OnMouseUp();
 							GameManager.Instance.b_isObj_15 = true;
 							GameObject.Find("Obj_Place_Sound").GetComponent<AudioSource>().Play();
 							Debug.Log ("L_Obj_15 Position Area Is Here");
@@ -326,6 +342,7 @@ public class Drag_Level_4 : MonoBehaviour
 						if (gameObject.transform.position.y < 2.2f) {
 							iTween.MoveTo(GameObject.Find("L_Obj_16"), iTween.Hash("x", 0.95f, "y", 1.95f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 							Destroy(gameObject.GetComponent<Drag_Level_4>());
+							OnMouseUp();
 							GameManager.Instance.b_isObj_16 = true;
 							GameObject.Find("Obj_Place_Sound").GetComponent<AudioSource>().Play();
 							Debug.Log ("L_Obj_16 Position Area Is Here");
@@ -342,6 +359,7 @@ public class Drag_Level_4 : MonoBehaviour
 						if (gameObject.transform.position.y < 2.2f) {
 							iTween.MoveTo(GameObject.Find("L_Obj_17"), iTween.Hash("x", 1.5f, "y", 1.85f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 							Destroy(gameObject.GetComponent<Drag_Level_4>());
+							OnMouseUp();
 							GameManager.Instance.b_isObj_17 = true;
 							GameObject.Find("Obj_Place_Sound").GetComponent<AudioSource>().Play();
 							Debug.Log ("L_Obj_17 Position Area Is Here");
@@ -359,6 +377,7 @@ public class Drag_Level_4 : MonoBehaviour
 						if (gameObject.transform.position.y < -0.2f) {
 							iTween.MoveTo(GameObject.Find("L_Obj_18"), iTween.Hash("x", 0.5f, "y", -0.6f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 							Destroy(gameObject.GetComponent<Drag_Level_4>());
+							OnMouseUp();
 							GameManager.Instance.b_isObj_18 = true;
 							GameObject.Find("Obj_Place_Sound").GetComponent<AudioSource>().Play();
 							Debug.Log ("L_Obj_18 Position Area Is Here");
@@ -375,6 +394,7 @@ public class Drag_Level_4 : MonoBehaviour
 						if (gameObject.transform.position.y < 2.2f) {
 							iTween.MoveTo(GameObject.Find("L_Obj_19"), iTween.Hash("x", 2f, "y", 1.85f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 							Destroy(gameObject.GetComponent<Drag_Level_4>());
+							OnMouseUp();
 							GameManager.Instance.b_isObj_19 = true;
 							GameObject.Find("Obj_Place_Sound").GetComponent<AudioSource>().Play();
 							Debug.Log ("L_Obj_19 Position Area Is Here");
@@ -391,6 +411,7 @@ public class Drag_Level_4 : MonoBehaviour
 						if (gameObject.transform.position.y < 2.2f) {
 							iTween.MoveTo(GameObject.Find("L_Obj_20"), iTween.Hash("x", 2.5f, "y", 2.1f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 							Destroy(gameObject.GetComponent<Drag_Level_4>());
+							OnMouseUp();
 							GameManager.Instance.b_isObj_20 = true;
 							GameObject.Find("Obj_Place_Sound").GetComponent<AudioSource>().Play();
 							Debug.Log ("L_Obj_20 Position Area Is Here");

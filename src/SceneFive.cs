@@ -111,7 +111,7 @@ public class SceneFive : MonoBehaviour
 			
 			// The delays stage the win screen: the popup scales in after 1 second and the replay
 			// and home buttons arrive after 2 seconds, once the popup has settled.
-			iTween.ScaleTo(GameObject.Find("Pop_up"),iTween.Hash("scale",new Vector3(1f,1f,1f),"time",0.5f,"esaetype",iTween.EaseType.linear,"delay",1f));
+			iTween.ScaleTo(GameObject.Find("Pop_up"),iTween.Hash("scale",new Vector3(1f,1f,1f),"time",0.5f,"easetype",iTween.EaseType.linear,"delay",1f));
 			
 			iTween.MoveTo(GameObject.Find("RePlay_Btn_S"),iTween.Hash("x",-0.5f,"y",0f,"time",0.5f,"easetype",iTween.EaseType.easeInBounce,"delay",2f));
 			iTween.MoveTo(GameObject.Find("Home_Btn"),iTween.Hash("x",0.5f,"y",0f,"time",0.5f,"easetype",iTween.EaseType.easeInBounce,"delay",2f));

@@ -76,7 +76,7 @@ public class SceneThree : MonoBehaviour
 			iTween.MoveTo(GameObject.Find("Princes"), iTween.Hash("x", -3.5f, "y", -0.8f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 			
 			// Delay lets the Next button and character settle before the popup grows in.
-			iTween.ScaleTo(GameObject.Find("Pop_up"), iTween.Hash("scale", new Vector3(1.0f, 1.0f, 1.0f), "time", 0.5f, "esaetype", iTween.EaseType.linear, "delay", 1.0f));
+			iTween.ScaleTo(GameObject.Find("Pop_up"), iTween.Hash("scale", new Vector3(1.0f, 1.0f, 1.0f), "time", 0.5f, "easetype", iTween.EaseType.linear, "delay", 1.0f));
 			
 			// Particles..
 			GameObject.Find("Stars_P_1").GetComponent<ParticleSystem>().Play();

@@ -14,7 +14,7 @@ public class GameTests : Play
 		["Scene4"] = ("3.735 0.125,-1.705 -0.34,0.5 0.405,2.065 0.225,-2.18 1.275,-0.33 -1.84,-0.36 -1.28,2.21 -1.33,-4.015 1.4," +
 			"-4.23 -0.65,-0.345 -0.47,-0.345 -0.47,0.39 1.335,-0.345 -0.47").Split(','),
 		["Scene5"] = ("3.75 0.125,1.3 0,0.1 0.245,-4 -0.365,-2.325 1.39,0 -1.865,-0.105 -1.355,2.1 -1.25,-4.015 1.4,-1.22 0," +
-			"-0.05 -0.6,-0.05 -0.6,0 1.15,0 1.15,-0.345 -0.47,1.65 1.67,1.65 1.67,-0.05 -0.6,1.65 1.67,1.65 1.67").Split(','),
+			"-0.05 -0.6,-0.05 -0.6,0 1.15,0 1.15,1.65 1.67,1.65 1.67,1.65 1.67,-0.05 -0.6,1.65 1.67,1.65 1.67").Split(','),
 	};
 
 	static void Place(string scene, int piece)
@@ -154,6 +154,22 @@ public class GameTests : Play
 		Assert.NotEqual(-3.75f, Find("L_Obj_1").transform.position.x);
 		Run("wait 0.1");
 		AssertAt("L_Obj_1", -3.75f, 0.2f);
+	}
+
+	[Theory]
+	[InlineData("Scene4", 1, 3.816276f, 0.2021432f)]
+	[InlineData("Scene5", 15, 1.8f, 1.6f)]
+	public void APieceThatSnapsWhileHeldEndsItsDrag(string scene, int piece, float x, float y)
+	{
+		Run("load " + scene, "wait 0.1", "click S_Obj_" + piece);
+		var drag = Find("L_Obj_" + piece).GetComponents<MonoBehaviour>().Single();
+		int ups = 0;
+		drag.GetType().GetEvent("ActionUpEvent").AddEventHandler(drag, (Action)(() => ups++));
+		Run("drag L_Obj_" + piece + " " + drops[scene][piece - 1], "wait 0.5");
+		Assert.True(Cursor.visible);
+		Assert.Equal(1, ups);
+		Assert.True(Flag(piece));
+		AssertAt("L_Obj_" + piece, x, y);
 	}
 
 	[Theory]
