@@ -157,8 +157,7 @@ public class SceneFive : MonoBehaviour
 			// the label is then overwritten with 0 explicitly.
 			if((int)GameManager.Instance.f_isTimer == 0)
 			{
-				var timer=0;
-				GameObject.Find("Timer_Mash").GetComponent<tk2dTextMesh>().text=timer.ToString();
+				GameObject.Find("Timer_Mash").GetComponent<tk2dTextMesh>().text="0";
 				// Clearing this flag makes the time-out block run once. Update stops counting down
 				// from the next frame on.
 				GameManager.Instance.b_isTime_Start = false;

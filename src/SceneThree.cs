@@ -106,8 +106,7 @@ public class SceneThree : MonoBehaviour
 			// keeps counting down.
 			if((int)GameManager.Instance.f_isTimer == 0)
 			{
-				int time = 0;
-				GameObject.Find("Timer_Mash").GetComponent<tk2dTextMesh>().text = time.ToString();
+				GameObject.Find("Timer_Mash").GetComponent<tk2dTextMesh>().text = "0";
 				GameManager.Instance.b_isTime_Start = false;
 				
 				// Sound...

@@ -102,8 +102,7 @@ public class SceneTwo : MonoBehaviour {
 			// Truncation makes this true for the whole last second, so timeout fires while the
 			// display from CeilToInt still reads 1; clearing b_isTime_Start stops it firing twice.
 			if ((int)GameManager.Instance.f_isTimer == 0) {
-				int Zero = 0;
-				GameObject.Find ("Timer_Mash").GetComponent<tk2dTextMesh> ().text = Zero.ToString ();
+				GameObject.Find ("Timer_Mash").GetComponent<tk2dTextMesh> ().text = "0";
 				GameManager.Instance.b_isTime_Start = false;
 
 
