@@ -57,13 +57,13 @@ public class Drag_Level_3 : MonoBehaviour
             // All four bounds are strict, so a position exactly on an edge does not count. For
             // L_Obj_1 the area is x in (3, 4.47) and y in (-1.25, 1.5). A piece at (3.5, 0.0)
             // qualifies and glides to (3.816276, 0.2021432).
-            if (gameObject.transform.position.x > (3f))
+            if (gameObject.transform.position.x > 3f)
             {
-                if (gameObject.transform.position.x < (4.47f))
+                if (gameObject.transform.position.x < 4.47f)
                 {
-                    if (gameObject.transform.position.y > (-1.25f))
+                    if (gameObject.transform.position.y > -1.25f)
                     {
-                        if (gameObject.transform.position.y < (1.50f))
+                        if (gameObject.transform.position.y < 1.50f)
                         {
                             // Only x and y are tweened, so the piece keeps its current z. The
                             // linear glide takes 0.5 seconds.
@@ -96,13 +96,13 @@ public class Drag_Level_3 : MonoBehaviour
 
         if (transform.name == "L_Obj_2")
         {
-            if (gameObject.transform.position.x > (-3f))
+            if (gameObject.transform.position.x > -3f)
             {
-                if (gameObject.transform.position.x < (-0.41f))
+                if (gameObject.transform.position.x < -0.41f)
                 {
-                    if (gameObject.transform.position.y > (-1f))
+                    if (gameObject.transform.position.y > -1f)
                     {
-                        if (gameObject.transform.position.y < (0.32f))
+                        if (gameObject.transform.position.y < 0.32f)
                         {
                             iTween.MoveTo(GameObject.Find("L_Obj_2"), iTween.Hash("x", -1.891751f, "y", -0.3281135f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
@@ -127,13 +127,13 @@ public class Drag_Level_3 : MonoBehaviour
 
         if (transform.name == "L_Obj_3")
         {
-            if (gameObject.transform.position.x > (0f))
+            if (gameObject.transform.position.x > 0f)
             {
-                if (gameObject.transform.position.x < (1f))
+                if (gameObject.transform.position.x < 1f)
                 {
-                    if (gameObject.transform.position.y > (-0.16f))
+                    if (gameObject.transform.position.y > -0.16f)
                     {
-                        if (gameObject.transform.position.y < (0.97f))
+                        if (gameObject.transform.position.y < 0.97f)
                         {
                             iTween.MoveTo(GameObject.Find("L_Obj_3"), iTween.Hash("x", 0.3879627f, "y", 0.318033f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
@@ -157,13 +157,13 @@ public class Drag_Level_3 : MonoBehaviour
 
         if (transform.name == "L_Obj_4")
         {
-            if (gameObject.transform.position.x > (1.69f))
+            if (gameObject.transform.position.x > 1.69f)
             {
-                if (gameObject.transform.position.x < (2.44f))
+                if (gameObject.transform.position.x < 2.44f)
                 {
-                    if (gameObject.transform.position.y > (-0.55f))
+                    if (gameObject.transform.position.y > -0.55f)
                     {
-                        if (gameObject.transform.position.y < (1f))
+                        if (gameObject.transform.position.y < 1f)
                         {
                             iTween.MoveTo(GameObject.Find("L_Obj_4"), iTween.Hash("x", 1.988442f, "y", 0.243648f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
@@ -185,13 +185,13 @@ public class Drag_Level_3 : MonoBehaviour
 
         if (transform.name == "L_Obj_5")
         {
-            if (gameObject.transform.position.x > (-3f))
+            if (gameObject.transform.position.x > -3f)
             {
-                if (gameObject.transform.position.x < (-1.36f))
+                if (gameObject.transform.position.x < -1.36f)
                 {
-                    if (gameObject.transform.position.y > (0.58f))
+                    if (gameObject.transform.position.y > 0.58f)
                     {
-                        if (gameObject.transform.position.y < (1.97f))
+                        if (gameObject.transform.position.y < 1.97f)
                         {
                             iTween.MoveTo(GameObject.Find("L_Obj_5"), iTween.Hash("x", -2.230774f, "y", 1.35026f, "time", 0.5f, "easetype", iTween.EaseType.linear));
                             Destroy(gameObject.GetComponent<Drag_Level_3>());
@@ -212,15 +212,15 @@ public class Drag_Level_3 : MonoBehaviour
 
         if (transform.name == "L_Obj_6")
         {
-            if (gameObject.transform.position.x > (-1.33f))
+            if (gameObject.transform.position.x > -1.33f)
             {
-                if (gameObject.transform.position.x < (0.67f))
+                if (gameObject.transform.position.x < 0.67f)
                 {
                     // This area is only 0.46 units tall (-2.07 to -1.61), so L_Obj_6 needs a
                     // precise vertical drop.
-                    if (gameObject.transform.position.y > (-2.07f))
+                    if (gameObject.transform.position.y > -2.07f)
                     {
-                        if (gameObject.transform.position.y < (-1.61f))
+                        if (gameObject.transform.position.y < -1.61f)
                         {
                             iTween.MoveTo(GameObject.Find("L_Obj_6"), iTween.Hash("x", -0.24f, "y", -1.87f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
@@ -242,13 +242,13 @@ public class Drag_Level_3 : MonoBehaviour
 
         if (transform.name == "L_Obj_7")
         {
-            if (gameObject.transform.position.x > (-1.14f))
+            if (gameObject.transform.position.x > -1.14f)
             {
-                if (gameObject.transform.position.x < (0.42f))
+                if (gameObject.transform.position.x < 0.42f)
                 {
-                    if (gameObject.transform.position.y > (-1.69f))
+                    if (gameObject.transform.position.y > -1.69f)
                     {
-                        if (gameObject.transform.position.y < (-0.87f))
+                        if (gameObject.transform.position.y < -0.87f)
                         {
                             iTween.MoveTo(GameObject.Find("L_Obj_7"), iTween.Hash("x", -0.3f, "y", -1.35f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
@@ -270,13 +270,13 @@ public class Drag_Level_3 : MonoBehaviour
 
         if (transform.name == "L_Obj_8")
         {
-            if (gameObject.transform.position.x > (1.42f))
+            if (gameObject.transform.position.x > 1.42f)
             {
-                if (gameObject.transform.position.x < (3f))
+                if (gameObject.transform.position.x < 3f)
                 {
-                    if (gameObject.transform.position.y > (-2.13f))
+                    if (gameObject.transform.position.y > -2.13f)
                     {
-                        if (gameObject.transform.position.y < (-0.53f))
+                        if (gameObject.transform.position.y < -0.53f)
                         {
                             iTween.MoveTo(GameObject.Find("L_Obj_8"), iTween.Hash("x", 2.2f, "y", -1.2f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
@@ -298,13 +298,13 @@ public class Drag_Level_3 : MonoBehaviour
 
         if (transform.name == "L_Obj_9")
         {
-            if (gameObject.transform.position.x > (-4.38f))
+            if (gameObject.transform.position.x > -4.38f)
             {
-                if (gameObject.transform.position.x < (-3.65f))
+                if (gameObject.transform.position.x < -3.65f)
                 {
-                    if (gameObject.transform.position.y > (1f))
+                    if (gameObject.transform.position.y > 1f)
                     {
-                        if (gameObject.transform.position.y < (1.8f))
+                        if (gameObject.transform.position.y < 1.8f)
                         {
                             iTween.MoveTo(GameObject.Find("L_Obj_9"), iTween.Hash("x", -4f, "y", 1.5f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
@@ -327,13 +327,13 @@ public class Drag_Level_3 : MonoBehaviour
 
         if (transform.name == "L_Obj_10")
         {
-            if (gameObject.transform.position.x > (-4.62f))
+            if (gameObject.transform.position.x > -4.62f)
             {
-                if (gameObject.transform.position.x < (-3.84f))
+                if (gameObject.transform.position.x < -3.84f)
                 {
-                    if (gameObject.transform.position.y > (-1.3f))
+                    if (gameObject.transform.position.y > -1.3f)
                     {
-                        if (gameObject.transform.position.y < (0f))
+                        if (gameObject.transform.position.y < 0f)
                         {
                             iTween.MoveTo(GameObject.Find("L_Obj_10"), iTween.Hash("x", -4.2f, "y", -0.5f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
@@ -358,13 +358,13 @@ public class Drag_Level_3 : MonoBehaviour
         // -0.28) and (0.21, -0.54) respectively.
         if (transform.name == "L_Obj_11")
         {
-            if (gameObject.transform.position.x > (-1.19f))
+            if (gameObject.transform.position.x > -1.19f)
             {
-                if (gameObject.transform.position.x < (0.5f))
+                if (gameObject.transform.position.x < 0.5f)
                 {
-                    if (gameObject.transform.position.y > (-0.94f))
+                    if (gameObject.transform.position.y > -0.94f)
                     {
-                        if (gameObject.transform.position.y < (0f))
+                        if (gameObject.transform.position.y < 0f)
                         {
                             iTween.MoveTo(GameObject.Find("L_Obj_11"), iTween.Hash("x", -0.83f, "y", -0.58f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
@@ -386,13 +386,13 @@ public class Drag_Level_3 : MonoBehaviour
 
         if (transform.name == "L_Obj_12")
         {
-            if (gameObject.transform.position.x > (-1.19f))
+            if (gameObject.transform.position.x > -1.19f)
             {
-                if (gameObject.transform.position.x < (0.5f))
+                if (gameObject.transform.position.x < 0.5f)
                 {
-                    if (gameObject.transform.position.y > (-0.94f))
+                    if (gameObject.transform.position.y > -0.94f)
                     {
-                        if (gameObject.transform.position.y < (0f))
+                        if (gameObject.transform.position.y < 0f)
                         {
                             iTween.MoveTo(GameObject.Find("L_Obj_12"), iTween.Hash("x", -0.27f, "y", -0.28f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
@@ -414,14 +414,13 @@ public class Drag_Level_3 : MonoBehaviour
 
         if (transform.name == "L_Obj_13")
         {
-            // -0f equals 0f in a float comparison, so this is the same as x > 0.
-            if (gameObject.transform.position.x > (-0f))
+            if (gameObject.transform.position.x > 0f)
             {
-                if (gameObject.transform.position.x < (0.78f))
+                if (gameObject.transform.position.x < 0.78f)
                 {
-                    if (gameObject.transform.position.y > (1f))
+                    if (gameObject.transform.position.y > 1f)
                     {
-                        if (gameObject.transform.position.y < (1.67f))
+                        if (gameObject.transform.position.y < 1.67f)
                         {
                             iTween.MoveTo(GameObject.Find("L_Obj_13"), iTween.Hash("x", 0.4f, "y", 1.3f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
@@ -443,13 +442,13 @@ public class Drag_Level_3 : MonoBehaviour
 
         if (transform.name == "L_Obj_14")
         {
-            if (gameObject.transform.position.x > (-1.19f))
+            if (gameObject.transform.position.x > -1.19f)
             {
-                if (gameObject.transform.position.x < (0.5f))
+                if (gameObject.transform.position.x < 0.5f)
                 {
-                    if (gameObject.transform.position.y > (-0.94f))
+                    if (gameObject.transform.position.y > -0.94f)
                     {
-                        if (gameObject.transform.position.y < (0f))
+                        if (gameObject.transform.position.y < 0f)
                         {
                             iTween.MoveTo(GameObject.Find("L_Obj_14"), iTween.Hash("x", 0.21f, "y", -0.54f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
