@@ -418,10 +418,10 @@ public class SceneFive : MonoBehaviour
 		GameObject.Find("Scene_Compl_Sound").GetComponent<AudioSource>().Play();
 		// The half-second wait lets the stars and sound start before the scene is replaced.
 		// Started by name, so the string must match the coroutine.
-		StartCoroutine("Replay_Laod");
+		StartCoroutine("Replay_Load");
 	}
 	
-	IEnumerator Replay_Laod()
+	IEnumerator Replay_Load()
 	{
 		yield return new WaitForSeconds(0.5f);
 		// Reloading the scene runs Start again, which resets the clock, the flags and the
@@ -433,10 +433,10 @@ public class SceneFive : MonoBehaviour
 	{
 		GameObject.Find("Stars_P_1").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("Scene_Compl_Sound").GetComponent<AudioSource>().Play();
-		StartCoroutine("Home_Scene_Laod");
+		StartCoroutine("Home_Scene_Load");
 	}
 	
-	IEnumerator Home_Scene_Laod()
+	IEnumerator Home_Scene_Load()
 	{
 		yield return new WaitForSeconds(0.5f);
 		Application.LoadLevel("MainMenu");
@@ -446,10 +446,10 @@ public class SceneFive : MonoBehaviour
 	{
 		GameObject.Find("Stars_P_1").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("Scene_Compl_Sound").GetComponent<AudioSource>().Play();
-		StartCoroutine("Replay_F_Laod");
+		StartCoroutine("Replay_F_Load");
 	}
 	
-	IEnumerator Replay_F_Laod()
+	IEnumerator Replay_F_Load()
 	{
 		yield return new WaitForSeconds(0.5f);
 		Application.LoadLevel("Scene5");

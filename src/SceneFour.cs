@@ -308,11 +308,11 @@ public class SceneFour : MonoBehaviour
 		// reloading lets them start.
 		GameObject.Find("Stars_P_1").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("Scene_Compl_Sound").GetComponent<AudioSource>().Play();
-		StartCoroutine("Replay_Laod");
+		StartCoroutine("Replay_Load");
 	}
 
 	
-	IEnumerator Replay_Laod()
+	IEnumerator Replay_Load()
 	{
 		yield return new WaitForSeconds(0.5f);
 		// Reloading this scene runs Start again, which resets the timer, the flags and the

@@ -293,12 +293,12 @@ public class SceneThree : MonoBehaviour
 		GameObject.Find("Stars_P_1").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("Scene_Compl_Sound").GetComponent<AudioSource>().Play();
 		
-		// Passing the coroutine by name means renaming Replay_Laod breaks this call with no
+		// Passing the coroutine by name means renaming Replay_Load breaks this call with no
 		// compile error.
-		StartCoroutine("Replay_Laod");
+		StartCoroutine("Replay_Load");
 	}
 	
-	private IEnumerator Replay_Laod()
+	private IEnumerator Replay_Load()
 	{
 		// The half-second wait lets the particles and sound begin before the scene reloads.
 		yield return new WaitForSeconds(0.5f);

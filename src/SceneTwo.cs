@@ -255,10 +255,10 @@ public class SceneTwo : MonoBehaviour {
 		GameObject.Find ("Scene_Compl_Sound").GetComponent<AudioSource> ().Play ();
 
 		// The one-second wait lets the stars and sound start before the scene reloads.
-		StartCoroutine ("Replay_Laod");
+		StartCoroutine ("Replay_Load");
 	}
 
-	IEnumerator Replay_Laod()
+	IEnumerator Replay_Load()
 	{
 		yield return new WaitForSeconds (1.0f);
 		Application.LoadLevel ("Scene2");
